@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace SoftwareUpdateLib.TrustVerification
 {
@@ -22,6 +23,60 @@ namespace SoftwareUpdateLib.TrustVerification
     Signer = 0x00000004,
 
     Certificate = 0x00000005
+  };
+
+  /// <summary>
+  /// WINTRUST_DATA: the parameters WinVerifyTrust reads; UnionPointer points at the member
+  /// UnionChoice selects.
+  /// </summary>
+  [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+  internal class WinVerifyTrustData
+  {
+    public uint StructSize;
+
+    public IntPtr PolicyCallbackData;
+
+    public IntPtr SubjInterfacePkg;
+
+    public WinVerifyTrustDataUiChoice UserInterfaceChoice;
+
+    public WinVerifyTrustDataRevocationChecks RevocationChecks;
+
+    public WinVerifyTrustDataChoice UnionChoice;
+
+    public IntPtr UnionPointer;
+
+    public WinVerifyTrustDataStateAction StateAction;
+
+    public IntPtr StateData;
+
+    [MarshalAs(UnmanagedType.LPWStr)]
+    public string UrlReference;
+
+    public WinVerifyTrustDataProviderFlags ProviderFlags;
+
+    public WinVerifyTrustDataUiContext UserInterfaceContext;
+  };
+
+  /// <summary>
+  /// WINTRUST_FILE_INFO: the file to verify, by path or handle.
+  /// </summary>
+  [StructLayout(LayoutKind.Sequential)]
+  internal struct WinVerifyTrustFileInfo
+  {
+    public uint StructSize;
+
+    public IntPtr FilePath;
+
+    public IntPtr FileHandle;
+
+    public IntPtr SubjectType;
+  };
+
+  [Flags]
+  internal enum WinVerifyTrustDataProviderFlags : uint
+  {
+    SaferFlag = 0x00000100
   };
 
   internal enum WinVerifyTrustDataRevocationChecks : uint
