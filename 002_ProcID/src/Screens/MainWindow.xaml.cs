@@ -52,6 +52,11 @@ namespace ProcID.Screens
             SpoofChecker = GUISpoofChecker.GetInstance();
             SpoofChecker.SetCPUReferenceViewModel(cpuInfoVM);
 
+            _isAutoUpdateEnabled = Utilities.IsAutoUpdateEnabled();
+            _isOverclockDeteced = !string.IsNullOrEmpty(_viewModel.OverClockedText);
+            ShowAutoUpdateState();
+            Bagde.Source = Utilities.Bitmap2BitmapImage(null);
+
             link.RequestNavigate += (aSender, aE) => {
                 // The hyperlink target is opened with the shell's default handler instead of
                 // navigating inside the window.
@@ -256,7 +261,7 @@ namespace ProcID.Screens
             // PAGE 2
             SpoofChecker.AddControlTo_SpoofCheckList(null, PAGE2_C0_R1, null, "PAGE2_C0_R1", "TextBlock");
             SpoofChecker.AddControlTo_SpoofCheckList(null, PAGE2_C0_R2, null, "PAGE2_C0_R2", "TextBlock");
-            SpoofChecker.AddControlTo_SpoofCheckList(null, PAGE2_C0_R3, null, "PAGE2_C0_R2", "TextBlock");
+            SpoofChecker.AddControlTo_SpoofCheckList(null, PAGE2_C0_R3, null, "PAGE2_C0_R3", "TextBlock");
             SpoofChecker.AddControlTo_SpoofCheckList(null, PAGE2_C1_R0, null, "PAGE2_C1_R0", "TextBlock");
             SpoofChecker.AddControlTo_SpoofCheckList(null, PAGE2_C1_R1, null, "PAGE2_C1_R1", "TextBlock");
             SpoofChecker.AddControlTo_SpoofCheckList(null, PAGE2_C1_R2, null, "PAGE2_C1_R2", "TextBlock");
@@ -310,14 +315,14 @@ namespace ProcID.Screens
             // The panels around each technology entry are registered as StackPanels, in addition
             // to their inner TextBlocks above.
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spVirtualization, "SP_Virtualization", "StackPanel");
-            SpoofChecker.AddControlTo_SpoofCheckList(null, null, spHyperthreading, "SP_Hyperthreading", "StackPanel");
+            SpoofChecker.AddControlTo_SpoofCheckList(null, null, spHyperthreading, "SP_HyperThreading", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, sp64Architecture, "SP_64Architecture", "StackPanel");
-            SpoofChecker.AddControlTo_SpoofCheckList(null, null, spSpeedStep, "SP_SpeedStep", "StackPanel");
+            SpoofChecker.AddControlTo_SpoofCheckList(null, null, spSpeedStep, "SP_SpeedStepArchitecture", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spDisableBits, "SP_DisableBits", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spHaltState, "SP_HaltState", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spAVX, "SP_AVX", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spAES, "SP_AES", "StackPanel");
-            SpoofChecker.AddControlTo_SpoofCheckList(null, null, spETP, "SP_ETP", "StackPanel");
+            SpoofChecker.AddControlTo_SpoofCheckList(null, null, spETP, "SP_EPT", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spSSE, "SP_SSE", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spSSE2, "SP_SSE2", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spSSE3, "SP_SSE3", "StackPanel");
@@ -412,6 +417,86 @@ namespace ProcID.Screens
 
             logger.WriteLog(Common.LOG_LEVEL.TRACE, "EXIT : " + MethodBase.GetCurrentMethod().Name);
             
+        }
+
+        private void FreqPageHeader_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            // Handled, so the window does not start a drag for the click.
+            e.Handled = true;
+            OpenFrequency();
+        }
+
+        private void CpuTechPageHeader_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            e.Handled = true;
+            OpenCPUTech();
+        }
+
+        private void CpuidPageHeader_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            e.Handled = true;
+            OpenCPUID();
+        }
+
+        private void MenuSave_Click(object sender, RoutedEventArgs e)
+        {
+            new Save().SaveFile(_viewModel.ProcessorInfo, _viewModel);
+        }
+
+        private void MenuExit_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
+        }
+
+        private void MenuContents_Click(object sender, RoutedEventArgs e)
+        {
+            _isHelpUsed = true;
+            Process.Start(strings.LINK_SUPPORT_WEBPAGE);
+        }
+
+        /// <summary>
+        /// A manual check offers even a skipped version; the library calls back on its own thread.
+        /// </summary>
+        private void MenuUpdate_Click(object sender, RoutedEventArgs e)
+        {
+            _isManualUpdateTriggered = true;
+            new SoftwareUpdateLib.SoftwareUpdate(SoftwareUpdateScreen.UpdateSettings(SoftwareUpdateLib.SoftwareUpdateInformation.UpdateType.Manual, (status, version) => Dispatcher.Invoke(() =>
+            {
+                if (status == SoftwareUpdateLib.SoftwareUpdate.UpdateProgressStatus.InstallUpdate)
+                {
+                    Application.Current.Shutdown();
+                }
+                else if (status == SoftwareUpdateLib.SoftwareUpdate.UpdateProgressStatus.NoUpdateAvailable)
+                {
+                    MessageBox.Show(this, strings.MSG_INFO_UPTODATE, strings.APPLICATION_NAME, MessageBoxButton.OK, MessageBoxImage.Information);
+                }
+            }))).RunUpdateCheckWithUI();
+        }
+
+        private void MenuAutoUpdate_Click(object sender, RoutedEventArgs e)
+        {
+            _isAutoUpdateEnabled = MenuAutoUpdate.IsChecked;
+            Utilities.SetSoftwareUpdateStatus(_isAutoUpdateEnabled ? "1" : "0");
+            ShowAutoUpdateState();
+        }
+
+        private void ShowAutoUpdateState()
+        {
+            MenuAutoUpdate.IsChecked = _isAutoUpdateEnabled;
+            MenuAutoUpdate.Header = _isAutoUpdateEnabled ? strings.LABEL_SOFTWARE_UPDATE_ENABLED : strings.LABEL_SOFTWARE_UPDATE_DISABLED;
+        }
+
+        private void MenuAbout_Click(object sender, RoutedEventArgs e)
+        {
+            AboutScreen aboutScreen = new AboutScreen();
+            aboutScreen.Owner = this;
+            aboutScreen.ShowDialog();
+        }
+
+        private void XTULink_Click(object sender, RoutedEventArgs e)
+        {
+            _viewModel.AnalyticsData["XTU"]++;
+            Process.Start(XTULink.NavigateUri.ToString());
         }
 
         private void btnIntelLogo_Click(object sender, RoutedEventArgs e)

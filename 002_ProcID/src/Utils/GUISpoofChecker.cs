@@ -278,7 +278,7 @@ namespace ProcID.Utils
                     case "PAGE2_C1_R2":
                         result = CompareTextBlockValue(kvp.Value, _cpuVM.Page2C1R2_Value);
                         break;
-                    case "PAGE2_C1_R4":
+                    case "PAGE2_C1_R3":
                         result = CompareTextBlockValue(kvp.Value, _cpuVM.Page2C1R3_Value);
                         break;
                     case "PAGE2_C2_R0":

@@ -17,6 +17,7 @@ namespace ProcID.Utils
             if (instance == null)
             {
                 instance = new Logging();
+                SetupLogEnviroment();
             }
             return instance;
         }
@@ -50,8 +51,23 @@ namespace ProcID.Utils
             }
         }
 
+        /// <summary>
+        /// Appends one line with the time and level; a failed write is only printed to the
+        /// console, like a failed setup.
+        /// </summary>
         public void WriteLog(Common.LOG_LEVEL TAG,string Message)
-        {            
+        {
+            try
+            {
+                lock (this)
+                {
+                    File.AppendAllText(Common.LOG_FILE_PATH, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " [" + TAG + "] " + Message + Environment.NewLine);
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+            }
         }
     }
 }
