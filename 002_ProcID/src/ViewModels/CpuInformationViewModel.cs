@@ -115,42 +115,42 @@ namespace ProcID.ViewModels
 
         // The multi-core frequency pages (FreqPage2 to 4) are not chosen by FreqPage, so their
         // cells stay empty.
-        public string Page2C0R1_Label { get; private set; }
-        public string Page2C0R2_Label { get; private set; }
-        public string Page2C0R3_Label { get; private set; }
-        public string Page2C1R0_Label { get; private set; }
-        public string Page2C1R1_Value { get; private set; }
-        public string Page2C1R2_Value { get; private set; }
-        public string Page2C1R3_Value { get; private set; }
-        public string Page2C2R0_Label { get; private set; }
-        public string Page2C2R1_Value { get; private set; }
-        public string Page2C2R2_Value { get; private set; }
-        public string Page2C3R0_Label { get; private set; }
-        public string Page2C3R1_Value { get; private set; }
-        public string Page2C3R2_Value { get; private set; }
-        public string Page2C4R0_Label { get; private set; }
-        public string Page2C4R1_Value { get; private set; }
-        public string Page2C4R2_Value { get; private set; }
-        public string Page2C5R0_Label { get; private set; }
-        public string Page2C5R1_Value { get; private set; }
-        public string Page2C5R2_Value { get; private set; }
-        public string Page3C0R1_Label { get; private set; }
-        public string Page3C0R2_Label { get; private set; }
-        public string Page3C1R0_Label { get; private set; }
-        public string Page3C1R1_Value { get; private set; }
-        public string Page3C1R2_Value { get; private set; }
-        public string Page3C2R0_Label { get; private set; }
-        public string Page3C2R1_Value { get; private set; }
-        public string Page3C2R2_Value { get; private set; }
-        public string Page3C3R0_Label { get; private set; }
-        public string Page3C3R1_Value { get; private set; }
-        public string Page3C3R2_Value { get; private set; }
-        public string Page3C4R0_Label { get; private set; }
-        public string Page3C4R1_Value { get; private set; }
-        public string Page3C4R2_Value { get; private set; }
-        public string Page3C5R0_Label { get; private set; }
-        public string Page3C5R1_Value { get; private set; }
-        public string Page3C5R2_Value { get; private set; }
+        public string Page2C0R1_Label { get; private set; } = string.Empty;
+        public string Page2C0R2_Label { get; private set; } = string.Empty;
+        public string Page2C0R3_Label { get; private set; } = string.Empty;
+        public string Page2C1R0_Label { get; private set; } = string.Empty;
+        public string Page2C1R1_Value { get; private set; } = string.Empty;
+        public string Page2C1R2_Value { get; private set; } = string.Empty;
+        public string Page2C1R3_Value { get; private set; } = string.Empty;
+        public string Page2C2R0_Label { get; private set; } = string.Empty;
+        public string Page2C2R1_Value { get; private set; } = string.Empty;
+        public string Page2C2R2_Value { get; private set; } = string.Empty;
+        public string Page2C3R0_Label { get; private set; } = string.Empty;
+        public string Page2C3R1_Value { get; private set; } = string.Empty;
+        public string Page2C3R2_Value { get; private set; } = string.Empty;
+        public string Page2C4R0_Label { get; private set; } = string.Empty;
+        public string Page2C4R1_Value { get; private set; } = string.Empty;
+        public string Page2C4R2_Value { get; private set; } = string.Empty;
+        public string Page2C5R0_Label { get; private set; } = string.Empty;
+        public string Page2C5R1_Value { get; private set; } = string.Empty;
+        public string Page2C5R2_Value { get; private set; } = string.Empty;
+        public string Page3C0R1_Label { get; private set; } = string.Empty;
+        public string Page3C0R2_Label { get; private set; } = string.Empty;
+        public string Page3C1R0_Label { get; private set; } = string.Empty;
+        public string Page3C1R1_Value { get; private set; } = string.Empty;
+        public string Page3C1R2_Value { get; private set; } = string.Empty;
+        public string Page3C2R0_Label { get; private set; } = string.Empty;
+        public string Page3C2R1_Value { get; private set; } = string.Empty;
+        public string Page3C2R2_Value { get; private set; } = string.Empty;
+        public string Page3C3R0_Label { get; private set; } = string.Empty;
+        public string Page3C3R1_Value { get; private set; } = string.Empty;
+        public string Page3C3R2_Value { get; private set; } = string.Empty;
+        public string Page3C4R0_Label { get; private set; } = string.Empty;
+        public string Page3C4R1_Value { get; private set; } = string.Empty;
+        public string Page3C4R2_Value { get; private set; } = string.Empty;
+        public string Page3C5R0_Label { get; private set; } = string.Empty;
+        public string Page3C5R1_Value { get; private set; } = string.Empty;
+        public string Page3C5R2_Value { get; private set; } = string.Empty;
 
         public bool HasVTEnabled { get; private set; }
         public bool HasHTEnabled { get; private set; }
