@@ -13,7 +13,9 @@ mkdir -p "$out/www"
 cd "$out"
 
 if [ ! -f ca.crt ]; then
-  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=ProcID Test CA" \
+  # A CA name of its own each time: Mono keys its store by the subject, and an older test CA
+  # under the same name would stand in the way.
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=ProcID Test CA $(openssl rand -hex 4)" \
     -addext "basicConstraints=critical,CA:TRUE" -addext "keyUsage=critical,keyCertSign,cRLSign" \
     -keyout ca.key -out ca.crt 2>/dev/null
   openssl req -newkey rsa:2048 -nodes -subj "/CN=localhost" -keyout server.key -out server.csr 2>/dev/null
