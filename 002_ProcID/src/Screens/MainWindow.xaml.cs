@@ -496,7 +496,7 @@ namespace ProcID.Screens
         private void XTULink_Click(object sender, RoutedEventArgs e)
         {
             _viewModel.AnalyticsData["XTU"]++;
-            Process.Start(XTULink.NavigateUri.ToString());
+            Process.Start(strings.LINK_XTU_DOWNLOAD);
         }
 
         private void btnIntelLogo_Click(object sender, RoutedEventArgs e)
