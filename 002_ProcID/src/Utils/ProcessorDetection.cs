@@ -33,13 +33,17 @@ namespace ProcID.Utils
             List<ulong> cores = new List<ulong>();
             ReadTopology(packages, cores);
             packageCount = packages.Count;
-            ulong package = packages.Count >= cpuNumber ? packages[cpuNumber - 1] : ulong.MaxValue;
+            bool known = packages.Count >= cpuNumber;
+            ulong package = known ? packages[cpuNumber - 1] : ulong.MaxValue;
 
             Common.ProcessorInfoStruct info = new Common.ProcessorInfoStruct();
             Thread pinned = new Thread(() =>
             {
                 Thread.BeginThreadAffinity();
-                InteropServiceMethods.SetThreadAffinityMask(InteropServiceMethods.GetCurrentThread(), new UIntPtr(package));
+                if (known)
+                {
+                    InteropServiceMethods.SetThreadAffinityMask(InteropServiceMethods.GetCurrentThread(), new UIntPtr(package));
+                }
                 using (CpuidThunk thunk = new CpuidThunk())
                 {
                     info = Decode(thunk.Read);
@@ -59,7 +63,7 @@ namespace ProcID.Utils
                 }
             }
             info.iTotalCores = firstThreads.Count;
-            info.iTotalCPU = BitCount(package == ulong.MaxValue ? (ulong)0 : package);
+            info.iTotalCPU = known ? BitCount(package) : 0;
             info.bCMPEnabled = info.iTotalCores > 1;
             if (firstThreads.Count > 0)
             {
@@ -391,7 +395,7 @@ namespace ProcID.Utils
                     int entrySize = IntPtr.Size == 8 ? 32 : 24;
                     for (int offset = 0; offset + entrySize <= length; offset += entrySize)
                     {
-                        ulong mask = (ulong)Marshal.ReadIntPtr(buffer, offset).ToInt64();
+                        ulong mask = IntPtr.Size == 8 ? (ulong)Marshal.ReadInt64(buffer, offset) : (uint)Marshal.ReadInt32(buffer, offset);
                         int relationship = Marshal.ReadInt32(buffer, offset + IntPtr.Size);
                         if (relationship == 3)
                         {
