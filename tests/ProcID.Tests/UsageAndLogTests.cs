@@ -22,6 +22,25 @@ namespace ProcID.Tests
         }
 
         [Fact]
+        public void LicenceCountsAsAcceptedOnlyOnceAcceptanceIsStored()
+        {
+            string path = Common.RKey_Softwares + @"\" + Common.RKey_Intel + @"\" + Common.RKey_ProcID;
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+            {
+                key.DeleteValue(Common.RValue_EulaAccepted, false);
+            }
+
+            Assert.Equal(0, Utilities.IsEulaAccepted());
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(path))
+            {
+                Assert.Equal(Common.RValue_Declined, key.GetValue(Common.RValue_EulaAccepted));
+            }
+
+            Utilities.UpdateEulaStatus(Common.RValue_Accepted);
+            Assert.Equal(1, Utilities.IsEulaAccepted());
+        }
+
+        [Fact]
         public void UsageDataGoesOnOnlyWithPrivacyConsent()
         {
             Registry.CurrentUser.CreateSubKey(Common.RKey_Softwares + @"\" + Common.RKey_Intel + @"\" + Common.RKey_ProcID).Close();
