@@ -148,9 +148,10 @@ namespace ProcID.Utils
 
             DecodeCaches(cpuid, info.dwMaxCPUID, maxExtended, Math.Max(1, logicalPerPackage), ref info);
 
-            if (info.dwMaxCPUID >= 0x16 && cpuid(0x16, 0)[0] != 0)
+            uint baseFrequency = info.dwMaxCPUID >= 0x16 ? cpuid(0x16, 0)[0] : 0;
+            if (baseFrequency != 0)
             {
-                info.fCPUFreqExpected = cpuid(0x16, 0)[0];
+                info.fCPUFreqExpected = baseFrequency;
             }
             else
             {

@@ -15,9 +15,8 @@ namespace ProcID.ViewModels
     {
         private readonly Logging _logger = Logging.GetInstance();
 
-        public CpuInformationViewModel(Common.ProcessorInfoStruct processorInfo, int processorCount)
+        public CpuInformationViewModel(Common.ProcessorInfoStruct info, int processorCount)
         {
-            Common.ProcessorInfoStruct info = processorInfo;
             ProcessorInfo = info;
             menuProcessorCount = processorCount;
             AnalyticsData = new AnalyticsDataModel();
