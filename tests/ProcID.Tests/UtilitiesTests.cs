@@ -1,3 +1,4 @@
+using Microsoft.Win32;
 using ProcID.Utils;
 using Xunit;
 
@@ -21,6 +22,20 @@ namespace ProcID.Tests
             Assert.Equal(new[] { "2.66 GHz", "0 MHz" }, Freq(2666, 0, false));
             Assert.Equal(new[] { "900 MHz", "0 MHz" }, Freq(900, 0, false));
             Assert.Equal(new[] { "100 MHz", "133 MHz" }, Freq(100, 133, true));
+        }
+
+        [Fact]
+        public void FirstRunWritesDefaultsWithAutomaticUpdatesOn()
+        {
+            Registry.CurrentUser.CreateSubKey(Common.RKey_Softwares).Close();
+            Registry.CurrentUser.DeleteSubKeyTree(Common.RKey_Softwares + @"\" + Common.RKey_Intel, false);
+
+            Assert.Equal("1033", Utilities.GetCultureFromRegistry());
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(Common.RKey_Softwares + @"\" + Common.RKey_Intel + @"\" + Common.RKey_ProcID))
+            {
+                Assert.Equal(new object[] { "1033", "1", "0" }, new[] { key.GetValue(Common.RValue_Language), key.GetValue(Common.RValue_AutoUpdate), key.GetValue(Common.RValue_EulaAccepted) });
+            }
+            Assert.True(Utilities.IsAutoUpdateEnabled());
         }
 
         [Fact]

@@ -236,10 +236,6 @@ namespace ProcID.Utils
                     {
                         WriteLog("Intel Key not created", Common.LOG_LEVEL.ERROR);
                     }
-                    else
-                    {
-                        keyIntel.CreateSubKey(Common.RKey_ProcID, RegistryKeyPermissionCheck.ReadWriteSubTree);
-                    }
                 }
             }
 
@@ -248,8 +244,7 @@ namespace ProcID.Utils
             keyUser = Registry.CurrentUser.OpenSubKey(
                                     Common.RKey_Softwares + @"\" + Common.RKey_Intel + @"\" + Common.RKey_ProcID, true); 
 
-            // Default values are written only when the key is created here. If the nested key was
-            // already created above, the defaults are skipped on this run.
+            // Default values are written only when the key is created here, the first time.
             if (keyUser == null)  //Key is created here with default values
             {
                 if (keyIntel != null)
