@@ -462,7 +462,7 @@ namespace ProcID.Screens
             _isManualUpdateTriggered = true;
             new SoftwareUpdateLib.SoftwareUpdate(SoftwareUpdateScreen.UpdateSettings(SoftwareUpdateLib.SoftwareUpdateInformation.UpdateType.Manual, (status, version) => Dispatcher.Invoke(() =>
             {
-                if (status == SoftwareUpdateLib.SoftwareUpdate.UpdateProgressStatus.InstallUpdate)
+                if (status == SoftwareUpdateLib.SoftwareUpdate.UpdateProgressStatus.InstallUpdate || status == SoftwareUpdateLib.SoftwareUpdate.UpdateProgressStatus.ForceUpdateFailed)
                 {
                     Application.Current.Shutdown();
                 }

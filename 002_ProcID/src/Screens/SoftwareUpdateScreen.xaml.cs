@@ -68,7 +68,7 @@ namespace ProcID.Screens
 
         private void OnUpdateChecked(SoftwareUpdate.UpdateProgressStatus status)
         {
-            if (status == SoftwareUpdate.UpdateProgressStatus.InstallUpdate)
+            if (status == SoftwareUpdate.UpdateProgressStatus.InstallUpdate || status == SoftwareUpdate.UpdateProgressStatus.ForceUpdateFailed)
             {
                 Application.Current.Shutdown();
                 return;
