@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using ProcID.Utils;
 using ProcID.ViewModels;
 using Xunit;
@@ -23,6 +24,7 @@ namespace ProcID.Tests
             Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { info.iHasXDBit, info.iHasC1E, info.iEISTEnabled, info.iHasHT });
             Assert.Equal(new[] { 32, 4, 32, 4, 256, 4, 8192, 1 }, new[] { info.iL1DCache, info.iL1DMultiplier, info.iL1ICache, info.iL1IMultiplier, info.iL2Cache, info.iL2Multiplier, info.iL3Cache, info.iL3Multiplier });
             Assert.Equal(3400f, info.fCPUFreqExpected);
+            Assert.Equal(new[] { 100f, 100f }, new[] { info.fFSBFreqReported, info.fFSBFreqExpected });
             Assert.Equal(Properties.strings.LABEL_NA, info.strPackageName);
         }
 
@@ -63,7 +65,8 @@ namespace ProcID.Tests
             CpuInformationViewModel vm = new CpuInformationViewModel(info, 1);
 
             Assert.Equal(Common.FreqPage.FreqPage1, vm.FreqPage);
-            Assert.Equal(new[] { "3.40 GHz", "3.40 GHz", "3.40 GHz", "N/A" }, new[] { vm.ExpectedSpeed, vm.ReportedSpeedCore1, vm.ReportedSpeedCore2, vm.ReportedSystemBusCore1 });
+            Assert.Equal(new[] { "3.40 GHz", "3.40 GHz", "3.40 GHz" }, new[] { vm.ExpectedSpeed, vm.ReportedSpeedCore1, vm.ReportedSpeedCore2 });
+            Assert.Equal(new[] { "100 MHz", "100 MHz", "100 MHz" }, new[] { vm.ExpectedSystemBus, vm.ReportedSystemBusCore1, vm.ReportedSystemBusCore2 });
             Assert.Equal(new[] { "256 KB", "256 KB", "4 x 32 KB", "8 MB" }, new[] { vm.ReportedL2CacheCore1, vm.ReportedL2CacheCore2, vm.CpuidC3R1_Value, vm.CpuidC3R4_Value });
             Assert.Equal(new[] { "0", "6", "5E", "3", "Unknown" }, new[] { vm.CPUType, vm.CPUFamily, vm.CPUModel, vm.CPUStepping, vm.MicroCodeVersion });
             Assert.True(vm.HasAVX && vm.HasAESInstruction && vm.HasHTEnabled && vm.HasVTEnabled && vm.Has64Architecture);
@@ -81,7 +84,7 @@ namespace ProcID.Tests
 
             CpuInformationViewModel other = new CpuInformationViewModel(ProcessorDetection.Decode(RecordedCpuid.OtherVendor().Read), 1);
             Assert.Equal(Common.FreqPage.Future, other.FreqPage);
-            Assert.Equal("N/A", other.ExpectedSpeed);
+            Assert.Equal(new[] { "N/A", "N/A", "N/A" }, new[] { other.ExpectedSpeed, other.ExpectedSystemBus, other.ReportedSystemBusCore1 });
         }
 
         [Fact]
@@ -100,6 +103,7 @@ namespace ProcID.Tests
                 Directory.Delete(results, true);
             }
 
+            System.DateTime before = System.DateTime.Now;
             System.Environment.SetEnvironmentVariable(Common.Env_Mode, "q");
             try
             {
@@ -118,10 +122,15 @@ namespace ProcID.Tests
                 "L1 Instruction Cache: 4 x 32 KB", "L1 Data Cache: 4 x 32 KB", "L2 Cache: 4 x 256 KB", "L3 Cache: 8 MB", "Packaging: N/A",
                 "Intel® AES-NI: Yes", "Intel® AVX: Yes", "Intel® Hyper-Threading Technology: Yes", "Intel® vt-x with extended page tables: No",
                 "System Graphics: N/A", "Expected Processor Frequency: 3.40 GHz", "Reported Processor Frequency: 3.40 GHz",
+                "Expected System Bus Frequency: 100 MHz", "Reported System Bus Frequency: 100 MHz",
             })
             {
                 Assert.Contains(line + System.Environment.NewLine, report);
             }
+
+            // The time of day is on the 24-hour clock, as in the file name.
+            string stamp = Regex.Match(report, "TimeStamp : (.*)").Groups[1].Value.Trim();
+            Assert.InRange(System.DateTime.ParseExact(stamp, "yyyy/MM/dd HH:mm:ss", null), before.AddSeconds(-1), System.DateTime.Now);
         }
     }
 }

@@ -5,13 +5,14 @@ namespace ProcID.Utils
 {
     /// <summary>
     /// Windows calls: GDI object release, console, thread affinity, processor topology and
-    /// executable memory for the CPUID thunk.
+    /// features, and executable memory for the CPUID thunk.
     /// </summary>
     static class InteropServiceMethods
     {
         public const uint MEM_COMMIT_RESERVE = 0x3000;
         public const uint MEM_RELEASE = 0x8000;
         public const uint PAGE_EXECUTE_READWRITE = 0x40;
+        public const uint PF_SECOND_LEVEL_ADDRESS_TRANSLATION = 20;
 
         [DllImport("gdi32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]
@@ -40,5 +41,9 @@ namespace ProcID.Utils
         [DllImport("kernel32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]
         public static extern bool VirtualFree(IntPtr address, UIntPtr size, uint freeType);
+
+        [DllImport("kernel32.dll")]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        public static extern bool IsProcessorFeaturePresent(uint processorFeature);
     }
 }

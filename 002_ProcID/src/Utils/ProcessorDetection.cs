@@ -70,12 +70,13 @@ namespace ProcID.Utils
                 ReadProcessorRegistry(firstThreads, ref info);
             }
             info.strGFXName = ReadGraphicsName();
+            info.iHasEPT = InteropServiceMethods.IsProcessorFeaturePresent(InteropServiceMethods.PF_SECOND_LEVEL_ADDRESS_TRANSLATION) ? 1 : 0;
             return info;
         }
 
         /// <summary>
         /// Decodes the CPUID registers into the processor information. Data CPUID does not give
-        /// (package, PCG, QPI, memory controller, TDP, expected bus) stays not available.
+        /// (package, PCG, QPI, memory controller, TDP) stays not available.
         /// </summary>
         public static Common.ProcessorInfoStruct Decode(CpuidReader cpuid)
         {
@@ -148,10 +149,15 @@ namespace ProcID.Utils
 
             DecodeCaches(cpuid, info.dwMaxCPUID, maxExtended, Math.Max(1, logicalPerPackage), ref info);
 
-            uint baseFrequency = info.dwMaxCPUID >= 0x16 ? cpuid(0x16, 0)[0] : 0;
-            if (baseFrequency != 0)
+            // Leaf 0x16: base frequency in EAX, bus (reference) frequency in ECX, both in MHz.
+            uint[] frequencies = info.dwMaxCPUID >= 0x16 ? cpuid(0x16, 0) : new uint[4];
+            if (frequencies[2] != 0)
             {
-                info.fCPUFreqExpected = baseFrequency;
+                info.fFSBFreqReported = info.fFSBFreqExpected = frequencies[2];
+            }
+            if (frequencies[0] != 0)
+            {
+                info.fCPUFreqExpected = frequencies[0];
             }
             else
             {

@@ -43,7 +43,7 @@ namespace ProcID.Utils
                             
                 sMessage = "Intel® Processor Identification Utility" + Environment.NewLine;
                 sMessage = sMessage + "Version : " + Common.CURRENT_VERSION + Environment.NewLine;
-                sMessage = sMessage + "TimeStamp : " + DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss") + Environment.NewLine;
+                sMessage = sMessage + "TimeStamp : " + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + Environment.NewLine;
                 sMessage = sMessage + "Operating System : " + Environment.OSVersion.VersionString + Environment.NewLine;
 
                 // A count of zero is reported as one processor, so the report never claims a

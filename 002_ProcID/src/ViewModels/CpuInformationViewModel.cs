@@ -27,18 +27,19 @@ namespace ProcID.ViewModels
             FreqPage = info.iCPUName > PMConstants.CPU_FUTURE ? Common.FreqPage.FreqPage1 : Common.FreqPage.Future;
 
             // Frequency page: expected (base) frequency, reported speed, bus and L2 cache per core.
-            string reported, expected, reported2, unused;
+            string reported, expected, reported2, unused, busReported, busExpected;
             Utilities.GetFreqMsg((int)info.fCPUFreqReported, (int)info.fCPUFreqExpected, out reported, out expected, false);
             Utilities.GetFreqMsg((int)info.fCPUFreqReported2, (int)info.fCPUFreqExpected, out reported2, out unused, false);
+            Utilities.GetFreqMsg((int)info.fFSBFreqReported, (int)info.fFSBFreqExpected, out busReported, out busExpected, true);
             ExpectedSpeed = info.fCPUFreqExpected > 0 ? expected : strings.LABEL_NA;
             ReportedSpeedCore1 = reported;
             ReportedSpeedCore2 = twoCores ? reported2 : string.Empty;
             Page1ReportedLabel = twoCores ? strings.LABEL_FPAGE_REPORTED_CORE1 : strings.LABEL_FPAGE_REPORTED;
             Page1ReportedLabel2 = twoCores ? strings.LABEL_FPAGE_REPORTED_CORE2 : string.Empty;
             Page1BusLabel = strings.LABEL_FPAGE_SYSTEM_BUS;
-            ExpectedSystemBus = strings.LABEL_NA;
-            ReportedSystemBusCore1 = strings.LABEL_NA;
-            ReportedSystemBusCore2 = twoCores ? strings.LABEL_NA : string.Empty;
+            ExpectedSystemBus = info.fFSBFreqExpected > 0 ? busExpected : strings.LABEL_NA;
+            ReportedSystemBusCore1 = info.fFSBFreqReported > 0 ? busReported : strings.LABEL_NA;
+            ReportedSystemBusCore2 = twoCores ? ReportedSystemBusCore1 : string.Empty;
             Page1CacheLabel = strings.LABEL_FPAGE_L2_CACHE;
             ReportedL2CacheCore1 = Utilities.GetCacheMsg(info.iL2Cache, info.iL2CacheUnit);
             ReportedL2CacheCore2 = twoCores ? ReportedL2CacheCore1 : string.Empty;
