@@ -1,8 +1,9 @@
 #!/usr/bin/env bash
-# Stand-in for the vendor's update host, part 2: makes a test CA, a localhost server certificate
-# and a code-signing certificate (all in out/), trusts the CA in Mono's machine stores, builds the
-# stand-in installer at the given version, signs it with osslsigncode and writes the served
-# folder out/www: ProcIDSetup.exe (signed), manifest.xml and releasenotes.html.
+# Stand-in for the vendor's update host, part 2: makes a test CA, a server certificate for localhost
+# and update.procid.example, and a code-signing certificate (all in out/), trusts the CA in Mono's
+# machine stores, builds the stand-in installer at the given version, signs it with osslsigncode
+# and writes the served folder out/www: ProcIDSetup.exe (signed), manifest.xml (also at
+# procid/manifest.xml, where ProcID asks for it) and releasenotes.html.
 # Usage: setup.sh [VERSION] [PORT]   (defaults 2.0.0.0 and 8443)
 set -euo pipefail
 here=$(cd "$(dirname "$0")" && pwd)
@@ -20,7 +21,7 @@ if [ ! -f ca.crt ]; then
     -keyout ca.key -out ca.crt 2>/dev/null
   openssl req -newkey rsa:2048 -nodes -subj "/CN=localhost" -keyout server.key -out server.csr 2>/dev/null
   openssl x509 -req -in server.csr -CA ca.crt -CAkey ca.key -CAcreateserial -days 3650 -out server.crt \
-    -extfile <(printf "subjectAltName=DNS:localhost,IP:127.0.0.1\nextendedKeyUsage=serverAuth") 2>/dev/null
+    -extfile <(printf "subjectAltName=DNS:localhost,DNS:update.procid.example,IP:127.0.0.1\nextendedKeyUsage=serverAuth") 2>/dev/null
   openssl req -newkey rsa:2048 -nodes -subj "/CN=ProcID Test Code Signing" -keyout code.key -out code.csr 2>/dev/null
   openssl x509 -req -in code.csr -CA ca.crt -CAkey ca.key -CAcreateserial -days 3650 -out code.crt \
     -extfile <(printf "extendedKeyUsage=codeSigning") 2>/dev/null
@@ -51,4 +52,6 @@ cat > www/manifest.xml <<XML
   </UpgradePackage>
 </Manifest>
 XML
+mkdir -p www/procid
+cp www/manifest.xml www/procid/manifest.xml
 echo "update server folder ready: $out/www (version $version)"
