@@ -360,8 +360,8 @@ namespace SoftwareUpdateLib
                                     // if we've cancelled BEFORE copying it, just purge
                                     if (this.webDownloader.DownloadCancelled)
                                     {
-                                        // On cancel the .temp file is left in the temporary
-                                        // folder.
+                                        File.Delete(updateFilePath);
+                                        this.readyUpdateManifest = null;
                                         return false;
                                     }
 
@@ -460,7 +460,7 @@ namespace SoftwareUpdateLib
                         using (FileStream updateStream = new FileStream(this.readyUpdatePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                         {
                             // validate the update file again.
-                            if (this.ValidateAvailableUpdate(updateStream, this.availableUpdateManifest.UpdateVersion) == false)
+                            if (this.ValidateAvailableUpdate(updateStream, this.readyUpdateManifest.UpdateVersion) == false)
                             {
                                 this.OnStatusUpdate(new UpdateStatusArgs { Status = SoftwareUpdateStatus.Error });
                                 Trace.TraceError("Software update failed verification during update invocation");

@@ -209,7 +209,7 @@ namespace SoftwareUpdateLib
 
                     DateTime downloadStartTime = DateTime.Now;
                     int bytesRead = 0;
-                    int totalBytesRead = 0;
+                    long totalBytesRead = 0;
                     // A negative ContentLength means the server sent no length, so progress is
                     // reported as indeterminate.
                     AcquireStatusUpdateArgs downloadArgs = new AcquireStatusUpdateArgs { Status = AcquireStatus.Downloading, Indeterminate = response.ContentLength < 0, PercentageComplete = 0.1M };
@@ -326,8 +326,8 @@ namespace SoftwareUpdateLib
             // Open the machine's disallowed certificate store to serve as the CRLList.
             X509Store CRLList = new X509Store(StoreName.Disallowed, StoreLocation.LocalMachine);
 
-            // Open the CRLList for reading and writing.
-            CRLList.Open(OpenFlags.ReadWrite);
+            // Open the CRLList for reading only, which a user without administrator rights may do.
+            CRLList.Open(OpenFlags.ReadOnly);
 
             // Check whether the certificate contains in CRL list.
             bool CRLListcontainCert = CRLList.Certificates.Contains(certificate);

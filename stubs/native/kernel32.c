@@ -1,6 +1,6 @@
-/* Stand-in for Windows' kernel32.dll CreateProcess on Linux/Mono: starts the command line's
- * program (a .exe under mono) with the rest of the line as its arguments, and fills the process
- * information with its pid (also used as the process handle). */
+/* Stand-in for Windows' kernel32.dll CreateProcess and CloseHandle on Linux/Mono: starts the
+ * command line's program (a .exe under mono) with the rest of the line as its arguments, and fills
+ * the process information with its pid (also used as the process handle, so closing it is a no-op). */
 #include <spawn.h>
 #include <stdint.h>
 #include <string.h>
@@ -46,5 +46,11 @@ int CreateProcess(const char *app, char *cmdline, void *pa, void *ta, int inheri
     info->thread = 0;
     info->pid = (uint32_t)pid;
     info->tid = 0;
+    return 1;
+}
+
+int CloseHandle(void *handle)
+{
+    (void)handle;
     return 1;
 }

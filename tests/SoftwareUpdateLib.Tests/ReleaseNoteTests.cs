@@ -38,7 +38,14 @@ namespace SoftwareUpdateLib.Tests
             {
                 foreach (Action action in queue.GetConsumingEnumerable())
                 {
-                    action();
+                    // A check that throws sends no callback: CheckWithUI then fails on its wait.
+                    try
+                    {
+                        action();
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
             });
             thread.IsBackground = true;
@@ -48,8 +55,8 @@ namespace SoftwareUpdateLib.Tests
         }
 
         /// <summary>
-        /// Runs the interactive check, lets answer act on the dialog if one opens, and returns the
-        /// callback's status.
+        /// Runs the interactive check, lets answer (if any) act on the dialog if one opens, and
+        /// returns the callback's status.
         /// </summary>
         private static SoftwareUpdate.UpdateProgressStatus CheckWithUI(SoftwareUpdateInformation info, Action<ReleaseNote> answer)
         {
@@ -60,7 +67,7 @@ namespace SoftwareUpdateLib.Tests
 
             ReleaseNote dialog = null;
             UpdateServer.WaitFor(() => done.WaitOne(0) || (dialog = Application.OpenForms.OfType<ReleaseNote>().FirstOrDefault(f => f.Visible)) != null);
-            if (dialog != null)
+            if (dialog != null && answer != null)
             {
                 dialog.Invoke(new Action(() => answer(dialog)));
             }
@@ -95,6 +102,14 @@ namespace SoftwareUpdateLib.Tests
             SoftwareUpdateInformation info = SoftwareUpdateTests.Settings(this.server.Manifest(this.server.Package("2.0.0.0")));
 
             Assert.Equal(SoftwareUpdate.UpdateProgressStatus.SkipUpdate, CheckWithUI(info, d => Click(d, "btnRemind")));
+        }
+
+        [Fact]
+        public void MalformedReleaseNotesAddressCancelsTheDialog()
+        {
+            string package = this.server.Package("2.0.0.0").Replace(this.server.Url("notes.html").Replace("https:", "http:"), "notes.html");
+
+            Assert.Equal(SoftwareUpdate.UpdateProgressStatus.SkipUpdate, CheckWithUI(SoftwareUpdateTests.Settings(this.server.Manifest(package)), null));
         }
 
         [Fact]

@@ -23,7 +23,7 @@ namespace SoftwareUpdateLib.Tests
                 root = Path.GetDirectoryName(root);
             }
 
-            this.Stub = Path.Combine(root, "stubs", "update-server", "out");Trace.Listeners.Add(new TextWriterTraceListener("/tmp/trace.log")); Trace.AutoFlush = true;
+            this.Stub = Path.Combine(root, "stubs", "update-server", "out");
             this.Folder = Path.Combine(Path.GetTempPath(), "update-server-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(this.Folder);
             File.Copy(Path.Combine(this.Stub, "www", "ProcIDSetup.exe"), Path.Combine(this.Folder, "signed.exe"));

@@ -88,10 +88,12 @@ namespace SoftwareUpdateLib.Screens
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                System.Diagnostics.Trace.TraceError("Release notes could not be shown - {0}", e);
+                // Closing before the form has a handle would dispose it, so it closes once shown.
                 this.DialogResult = DialogResult.Cancel;
-                this.Close();
+                this.Load += (sender, args) => this.Close();
             }
         }
 

@@ -51,6 +51,15 @@ namespace SoftwareUpdateLib.TrustVerification
         private static extern bool CreateProcess([MarshalAs(UnmanagedType.LPTStr)] string applicationName, System.Text.StringBuilder commandLine, IntPtr processAttributes, IntPtr threadAttributes, bool inheritHandles, int creationFlags, IntPtr environment, [MarshalAs(UnmanagedType.LPTStr)] string currentDirectory, NativeMethods.StartupInfo startupInfo, NativeMethods.ProcessInformation processInformation);
 
         /// <summary>
+        /// Closes a handle that CreateProcess returned
+        /// </summary>
+        /// <param name="handle">Process or thread handle</param>
+        /// <returns>True if the handle was closed</returns>
+        [SecurityCritical]
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr handle);
+
+        /// <summary>
         /// Call the WinVerifyTrust API from the native library wintrust.dll
         /// </summary>
         /// <param name="hwnd">Handle of the window associated with the request</param>
@@ -151,6 +160,9 @@ namespace SoftwareUpdateLib.TrustVerification
                 if (processInfo.hProcess != IntPtr.Zero && processInfo.hProcess != INVALID_HANDLE_VALUE)
                 {
                     processId = processInfo.dwProcessId;
+                    // The caller opens the process again by its id, so both handles are closed here.
+                    CloseHandle(processInfo.hProcess);
+                    CloseHandle(processInfo.hThread);
                 }
                 else
                 {
