@@ -26,6 +26,7 @@ namespace ProcID
             if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location)).Count() > 1)
             {
                 Shutdown(1);
+                return;
             }
             ReleaseLogic(e);
             Utilities.SetCulture();

@@ -39,6 +39,24 @@ namespace ProcID.Tests
         }
 
         [Fact]
+        public void ManualUpdateOverrideClearsTheSkippedVersion()
+        {
+            string updates = Common.RKey_Softwares + @"\" + Common.RKey_Intel + @"\" + Common.RKey_ProcID + @"\" + Common.RKey_Updates;
+            Registry.CurrentUser.DeleteSubKeyTree(updates, false);
+            Utilities.ManualUpdateOverride();
+
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(updates))
+            {
+                key.SetValue("SkippedVersion", "2.0.0.0");
+            }
+            Utilities.ManualUpdateOverride();
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(updates))
+            {
+                Assert.Null(key.GetValue("SkippedVersion"));
+            }
+        }
+
+        [Fact]
         public void CacheFormatsBySizeAndUnit()
         {
             Assert.Equal("N/A", Utilities.GetCacheMsg(-1, 1));

@@ -485,11 +485,17 @@ namespace ProcID.Utils
                         break;
                     case "INFO_LABEL_OVERCLOCKED":
                         result = CompareTextBlockValue(kvp.Value, strings.LABEL_FPAGE_OVERCLOCKED);
-                        result = CompareTextBlockHeight(kvp.Value, 30.0d);
+                        if (result)
+                        {
+                            result = CompareTextBlockHeight(kvp.Value, 30.0d);
+                        }
                         break;
                     case "INFO_VALUE_OVERCLOCKED":
                         result = CompareTextBlockValue(kvp.Value, _infoVM.OCTextContent);
-                        result = CompareTextBlockHeight(kvp.Value, 30.0d);
+                        if (result)
+                        {
+                            result = CompareTextBlockHeight(kvp.Value, 30.0d);
+                        }
                         break;
 
                     case "INFO_FREQTAB_HEADER":
@@ -503,7 +509,10 @@ namespace ProcID.Utils
                         break;
                     case "INFO_FREQTAB_SAMPLE_PRODUCT":
                         result = CompareTextBlockValue(kvp.Value, strings.MSG_INFO_SAMPLE_PRODUCT);
-                        result = CompareTextBlockHeight(kvp.Value, _infoVM.FreqInfo_SampleProductHeight);
+                        if (result)
+                        {
+                            result = CompareTextBlockHeight(kvp.Value, _infoVM.FreqInfo_SampleProductHeight);
+                        }
                         break;
                     case "INFO_FREQTAB_REPEXP":
                         result = CompareTextBlockValue(kvp.Value, strings.MSG_INFO_REPORTED_EXPECTED_FREQ);
@@ -587,9 +596,10 @@ namespace ProcID.Utils
                     case "INFO_TRADEMARK":
                         result = CompareTextBlockValue(kvp.Value, strings.MSG_INFO_TRADEMARK);
                         break;
-                    // A key with no case here is not compared on this tick.
+                    // A key with no case here is not compared on this tick, so it passes.
                     default:
                         Console.WriteLine("Default Reached : " + kvp.Key);
+                        result = true;
                         break;
                 }
                 // _expectedValue and _foundValue describe only the comparison that just failed,
@@ -679,6 +689,7 @@ namespace ProcID.Utils
                         break;
 
                     default:
+                        result = true;
                         break;
                 }
                 if (!result)
@@ -699,10 +710,14 @@ namespace ProcID.Utils
             //Perform Spoofs check for all buttons
             foreach (KeyValuePair<string, Button> kvp in _buttonList)
             {
-                // Only the Static_Advisory key has a comparison for buttons.
+                // Only the Static_Advisory key has a comparison for buttons; other keys pass.
                 if (kvp.Key == "Static_Advisory")
                 {
                     result = CompareButtonValue(kvp.Value, strings.LABEL_ADVISORY);
+                }
+                else
+                {
+                    result = true;
                 }
 
                 if (!result)

@@ -96,10 +96,10 @@ namespace ProcID.Utils
                 sMessage = sMessage + "Stepping : " + ProcessorInfo.iStepping.ToString("X") + Environment.NewLine;                
            
 
-                // A zero availability flag prints a bare "N/A" line with no "Revision:" label.
+                // A zero availability flag prints "Revision: N/A".
                 if (ProcessorInfo.vMicroCodeRevisionAvailable == 0)
                 {
-                    sMessage = sMessage + "N/A" + Environment.NewLine;
+                    sMessage = sMessage + "Revision: N/A" + Environment.NewLine;
                 }
                 else if(ProcessorInfo.vMicroCodeRevisionAvailable == Common.ValueFlg.VALUE_YES)
                 {
@@ -357,8 +357,14 @@ namespace ProcID.Utils
 
                 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Utilities.WriteLog(ex.Message, Common.LOG_LEVEL.ERROR);
+                // Only the graphical version has someone to tell.
+                if (!"q".Equals(System.Environment.GetEnvironmentVariable(Common.Env_Mode), StringComparison.OrdinalIgnoreCase))
+                {
+                    MessageBox.Show(ProcID.Properties.strings.MSG_ERROR_FILE_CREATE_WRITE, ProcID.Properties.strings.APPLICATION_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }        
     }

@@ -29,7 +29,7 @@ namespace ProcID.Utils
             Style regularStyle = values[1] as Style;
             Style selectedStyle = values[2] as Style;
 
-            if (!isSelected)
+            if (isSelected)
             {
                 return selectedStyle;
             }

@@ -19,9 +19,11 @@ namespace ProcID.Utils
           
         public static ImageBrush LoadImage(System.Drawing.Bitmap bmp)
         {
-            // The HBITMAP from GetHbitmap is never released here, unlike in ImageSourceForBitmap.
+            // The HBITMAP from GetHbitmap is released once copied, as in ImageSourceForBitmap.
             // The caller's bitmap is disposed, so it must not be used after this call.
-            BitmapSource imgsrc = Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            IntPtr handle = bmp.GetHbitmap();
+            BitmapSource imgsrc = Imaging.CreateBitmapSourceFromHBitmap(handle, IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            InteropServiceMethods.DeleteObject(handle);
             bmp.Dispose();
             return new ImageBrush(imgsrc);
         }
@@ -55,6 +57,7 @@ namespace ProcID.Utils
                     // Encoding to PNG in memory gives a managed copy. OnLoad reads it fully at
                     // EndInit, so the stream can be disposed when the using block ends.
                     bitmap.Save(memory, System.Drawing.Imaging.ImageFormat.Png);
+                    bitmap.Dispose();
                     memory.Position = 0;
 
                     System.Windows.Media.Imaging.BitmapImage bitmapimage = new System.Windows.Media.Imaging.BitmapImage();
@@ -364,9 +367,8 @@ namespace ProcID.Utils
         }
 
         /// <summary>
-        /// Deletes files recursively and skips any file whose path contains "DM.dll". If such a
-        /// file is skipped, the non-recursive Directory.Delete below throws because the folder is
-        /// not empty.
+        /// Deletes files recursively and skips any file whose path contains "DM.dll". A folder that
+        /// still holds such a file is left in place, and the rest is still removed.
         /// </summary>
         public static void DeleteDirectory(string target_dir)
         {
@@ -389,7 +391,8 @@ namespace ProcID.Utils
                 DeleteDirectory(dir);
             }
 
-            Directory.Delete(target_dir, false);
+            if (Directory.GetFileSystemEntries(target_dir).Length == 0)
+                Directory.Delete(target_dir, false);
         }
 
         public static void WriteLog(string Message, Common.LOG_LEVEL TAG)
@@ -753,10 +756,10 @@ namespace ProcID.Utils
         {
             RegistryKey key = Registry.CurrentUser.OpenSubKey(
                                     Common.RKey_Softwares + @"\" + Common.RKey_Intel + @"\" + Common.RKey_ProcID + @"\" + Common.RKey_Updates, true);
-            // Removes the skip marker so a version the user skipped is offered again. This throws
-            // if the Updates key is absent.
-            if (key.GetValue("SkipThisVersion") != null)
-                key.DeleteValue("SkipThisVersion");
+            // Removes the update library's skip marker so a version the user skipped is offered
+            // again. Without the Updates key there is no marker to remove.
+            if (key != null && key.GetValue("SkippedVersion") != null)
+                key.DeleteValue("SkippedVersion");
         }
 
         public static void CreateInstallTimeStamp()
