@@ -26,12 +26,14 @@ namespace ProcID
             if (Process.GetProcessesByName(Path.GetFileNameWithoutExtension(Assembly.GetEntryAssembly().Location)).Count() > 1)
             {
                 Shutdown(1);
-                return;
             }
-            ReleaseLogic(e);
-            Utilities.SetCulture();
+            else
+            {
+                ReleaseLogic(e);
+                Utilities.SetCulture();
+            }
             // Replaces the EULA screen set in App.xaml, so startup opens the software update
-            // screen.
+            // screen. For a second copy that screen stays hidden and closes with the shutdown.
             StartupUri = new System.Uri("/ProcID;component/Screens/SoftwareUpdateScreen.xaml", UriKind.Relative);
         }
 
