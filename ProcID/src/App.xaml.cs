@@ -29,7 +29,7 @@ namespace ProcID
             }
             else
             {
-                ReleaseLogic(e);
+                HandleCommandLine(e);
                 Utilities.SetCulture();
             }
             // Replaces the EULA screen set in App.xaml, so startup opens the software update
@@ -37,7 +37,7 @@ namespace ProcID
             StartupUri = new System.Uri("/ProcID;component/Screens/SoftwareUpdateScreen.xaml", UriKind.Relative);
         }
 
-        private void ReleaseLogic(StartupEventArgs e)
+        private void HandleCommandLine(StartupEventArgs e)
         {
             if (e.Args.Length == 0)
             {

@@ -21,7 +21,7 @@ namespace ProcID.Models
         string cpuID;
         string oS;
         string swUpdate;
-        Dictionary<string, int> linkCLicks;
+        Dictionary<string, int> linkClicks;
 
         public AnalyticsDataModel()
         {
@@ -40,10 +40,10 @@ namespace ProcID.Models
             cpuID = string.Empty;
             oS = string.Empty;
             swUpdate = string.Empty;
-            linkCLicks = new Dictionary<string, int>();
+            linkClicks = new Dictionary<string, int>();
             // Seeding "XTU" with zero lets callers read or increment that link's count straight
             // away without a key-missing exception.
-            linkCLicks.Add("XTU", 0);
+            linkClicks.Add("XTU", 0);
         }
 
         public string ClientID { get => clientID; set => clientID = value; }
@@ -66,8 +66,8 @@ namespace ProcID.Models
         /// </summary>
         public int this[string key]
         {
-            get => linkCLicks[key];
-            set => linkCLicks[key] = value;
+            get => linkClicks[key];
+            set => linkClicks[key] = value;
         }
     }
 }

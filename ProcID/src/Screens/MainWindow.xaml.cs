@@ -29,7 +29,7 @@ namespace ProcID.Screens
         /// </summary>
         public bool _isManualUpdateTriggered = false;
         bool _isHelpUsed = false;
-        bool _isOverclockDeteced = false;
+        bool _isOverclockDetected = false;
 
         /// <summary>
         /// Both icons are created once per window and shared by all three section headers.
@@ -53,9 +53,9 @@ namespace ProcID.Screens
             SpoofChecker.SetCPUReferenceViewModel(cpuInfoVM);
 
             _isAutoUpdateEnabled = Utilities.IsAutoUpdateEnabled();
-            _isOverclockDeteced = !string.IsNullOrEmpty(_viewModel.OverClockedText);
+            _isOverclockDetected = !string.IsNullOrEmpty(_viewModel.OverClockedText);
             ShowAutoUpdateState();
-            Bagde.Source = Utilities.Bitmap2BitmapImage(null);
+            Badge.Source = Utilities.Bitmap2BitmapImage(null);
 
             link.RequestNavigate += (aSender, aE) => {
                 // The hyperlink target is opened with the shell's default handler instead of
@@ -322,7 +322,7 @@ namespace ProcID.Screens
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spHaltState, "SP_HaltState", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spAVX, "SP_AVX", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spAES, "SP_AES", "StackPanel");
-            SpoofChecker.AddControlTo_SpoofCheckList(null, null, spETP, "SP_EPT", "StackPanel");
+            SpoofChecker.AddControlTo_SpoofCheckList(null, null, spEPT, "SP_EPT", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spSSE, "SP_SSE", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spSSE2, "SP_SSE2", "StackPanel");
             SpoofChecker.AddControlTo_SpoofCheckList(null, null, spSSE3, "SP_SSE3", "StackPanel");
@@ -411,7 +411,7 @@ namespace ProcID.Screens
             _viewModel.AnalyticsData.AutoUpdate = _isAutoUpdateEnabled == true ? Common.Label_Enabled : Common.Label_Disabled;
             _viewModel.AnalyticsData.ManualUpdate = _isManualUpdateTriggered == true ? Common.Label_Yes : Common.Label_No;
             _viewModel.AnalyticsData.HelpUsed = _isHelpUsed == true ? Common.Label_Yes : Common.Label_No;
-            _viewModel.AnalyticsData.OverClockDetected = _isOverclockDeteced == true ? Common.Label_Yes : Common.Label_No;
+            _viewModel.AnalyticsData.OverClockDetected = _isOverclockDetected == true ? Common.Label_Yes : Common.Label_No;
 
             _viewModel.SendAnalyticsData();
 
