@@ -47,10 +47,10 @@ namespace ProcID
             {
                 // Only the exact lowercase "q" selects quiet mode; any other single argument
                 // starts normally.
-                if (e.Args[0].ToString() == "q")
+                if (e.Args[0] == "q")
                 {
                     // Stores the mode in this process's environment so later screens can read it.
-                    Environment.SetEnvironmentVariable(Common.Env_Mode, e.Args[0].ToString().ToLower());
+                    Environment.SetEnvironmentVariable(Common.Env_Mode, e.Args[0].ToLower());
                     return;
                 }
                 return;

@@ -237,9 +237,7 @@ namespace SoftwareUpdateLib
                             {
                                 if (this.DownloadAndVerifyUpdate())
                                 {
-                                    // The Process created here is replaced by the out argument of
-                                    // InvokeInstaller.
-                                    Process installerProcess = new Process();
+                                    Process installerProcess;
                                     bool result = this.InvokeInstaller(out installerProcess);
                                     if (result)
                                     {

@@ -93,9 +93,7 @@ namespace SoftwareUpdateLib
                                 PublishDate = DateTime.Parse(update.Attribute("Date").Value, CultureInfo.InvariantCulture),
                                 UpdateVersion = new Version(update.Attribute("Version").Value),
                                 PlatformType = update.Attribute("Platform").Value,
-                                ForceUpdate = (update.Attribute("ForceUpdate").Value.ToLower().Equals("yes") == true ? 
-                                            true : 
-                                            false)
+                                ForceUpdate = update.Attribute("ForceUpdate").Value.ToLower().Equals("yes")
                             };
 
                             Dictionary<string, Uri> locations = new Dictionary<string, Uri>();

@@ -750,7 +750,7 @@ namespace ProcID.Utils
             if (value == null)
                 value = string.Empty;
 
-            if (ctrl.Text.ToString().Equals(value))
+            if (ctrl.Text.Equals(value))
             {
                 return true;
             }
@@ -758,7 +758,7 @@ namespace ProcID.Utils
             {
                 // TextBlock.Text is a string, so ToString returns it unchanged. The stored copy is
                 // what appears in the log.
-                _foundValue = ctrl.Text.ToString();
+                _foundValue = ctrl.Text;
                 _expectedValue = value;
                 return false;
             }

@@ -87,7 +87,7 @@ namespace ProcID.Utils
 
             /*1 Priority: Get Logo from ProcID.Resources.Bitmaps Resources */
             if (ResName != null)
-                bitmap = (System.Drawing.Bitmap)ProcID.Resources.Bitmaps.ResourceManager.GetObject(ResName.ToString());
+                bitmap = (System.Drawing.Bitmap)ProcID.Resources.Bitmaps.ResourceManager.GetObject(ResName);
 
             /*2 Priority: Get Default Logo*/
             if (bitmap == null)
@@ -539,7 +539,7 @@ namespace ProcID.Utils
                     // original float, so 8000.5 passes the test and prints "8.0".
                     if (iRepInt % 1000 == 0)
                     {
-                        fRepReal = (float)fRepValue / 1000;
+                        fRepReal = fRepValue / 1000;
                         szRepReal = fRepReal.ToString("0.0");
                     }
                     else
@@ -555,7 +555,7 @@ namespace ProcID.Utils
 
                     if (iExpInt % 1000 == 0)
                     {
-                        fExpReal = (float)fExpValue / 1000;
+                        fExpReal = fExpValue / 1000;
                         szExpReal = fExpReal.ToString("0.0");
                     }
                     else
@@ -583,7 +583,7 @@ namespace ProcID.Utils
                     {
                         if (iRepInt % 1000 == 0)
                         {
-                            fRepReal = (float)fRepValue / 1000;
+                            fRepReal = fRepValue / 1000;
                             szRepReal = fRepReal.ToString("0.0");
                         }
                         else
