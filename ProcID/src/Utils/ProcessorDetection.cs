@@ -106,7 +106,7 @@ namespace ProcID.Utils
             info.iModel = (int)((signature >> 4) & 0xF);
             info.iFamily = (int)((signature >> 8) & 0xF);
             info.iType = (int)((signature >> 12) & 0x3);
-            info.iExtModel = (info.iFamily == 6 || info.iFamily == 0xF) ? (int)((signature >> 16) & 0xF) : 0;
+            info.iExtModel = (info.iFamily == PMConstants.CPU_FAMILY_PIII || info.iFamily == PMConstants.CPU_FAMILY_WILLAMETTE) ? (int)((signature >> 16) & 0xF) : 0;
             info.bHasMMX = Bit(edx, 23);
             info.bHasSSE = Bit(edx, 25);
             info.bHasSSE2 = Bit(edx, 26);

@@ -64,8 +64,8 @@ namespace ProcID.Utils
                 // Outside the excluded iCPUName values, the disabled count is printed as it stands
                 // whenever CMP is off or cores are disabled.
                 if ((ProcessorInfo.bCMPEnabled == false || ProcessorInfo.iDisabledCoreCount > 0) &&
-                    (ProcessorInfo.iCPUName != 73) && (ProcessorInfo.iCPUName != 74) && (ProcessorInfo.iCPUName != 75)
-                    && (ProcessorInfo.iCPUName != 76) && (ProcessorInfo.iCPUName != 4))
+                    (ProcessorInfo.iCPUName != PMConstants.CPU_MEROM_CELERON) && (ProcessorInfo.iCPUName != PMConstants.CPU_YONAH_CELERON) && (ProcessorInfo.iCPUName != PMConstants.CPU_MEROM_CELERON_M)
+                    && (ProcessorInfo.iCPUName != PMConstants.CPU_CONROE_SOLO) && (ProcessorInfo.iCPUName != PMConstants.CPU_FUTURE))
                 {
                     sMessage = sMessage + "Disabled cores per processor: " + ProcessorInfo.iDisabledCoreCount + Environment.NewLine;
                 }
@@ -76,7 +76,7 @@ namespace ProcID.Utils
                         sMessage = sMessage + "Disabled cores per processor: " + ProcessorInfo.iDisabledCoreCount + Environment.NewLine;
                     }
                     else if ((ProcessorInfo.iDisabledCoreCount == 0) && ((ProcessorInfo.iTotalCores < ProcessorInfo.iTotalCPU) &&
-                            ProcessorInfo.iFamily != 0xF) && (ProcessorInfo.iTotalCores <= 4) && (ProcessorInfo.iIsServer == 1) &&
+                            ProcessorInfo.iFamily != PMConstants.CPU_FAMILY_WILLAMETTE) && (ProcessorInfo.iTotalCores <= 4) && (ProcessorInfo.iIsServer == 1) &&
                             ((vm.menuProcessorCount - ProcessorInfo.iTotalCores) > 0))
                     {
                         sMessage = sMessage + "Disabled cores per processor: " + Convert.ToString(vm.menuProcessorCount - ProcessorInfo.iTotalCores) + Environment.NewLine;
@@ -96,8 +96,8 @@ namespace ProcID.Utils
                 sMessage = sMessage + "Stepping : " + ProcessorInfo.iStepping.ToString("X") + Environment.NewLine;                
            
 
-                // A zero availability flag prints "Revision: N/A".
-                if (ProcessorInfo.vMicroCodeRevisionAvailable == 0)
+                // VALUE_NO prints "Revision: N/A".
+                if (ProcessorInfo.vMicroCodeRevisionAvailable == Common.ValueFlg.VALUE_NO)
                 {
                     sMessage = sMessage + "Revision: N/A" + Environment.NewLine;
                 }
@@ -119,9 +119,9 @@ namespace ProcID.Utils
                 sCores = Utilities.GetCacheMsg(ProcessorInfo.iL1ICache, ProcessorInfo.iL1ICacheUnit);	            
                 // These iCPUName values label the first instruction-level cache as a trace cache.
                 // The size text is the same as for an instruction cache.
-                if ((ProcessorInfo.iCPUName == 48) || (ProcessorInfo.iCPUName == 49) 
-                    || (ProcessorInfo.iCPUName == 51) || (ProcessorInfo.iCPUName == 52)
-                    || (ProcessorInfo.iCPUName == 50) || (ProcessorInfo.iCPUName == 53))
+                if ((ProcessorInfo.iCPUName == PMConstants.CPU_P4_DESKTOP) || (ProcessorInfo.iCPUName == PMConstants.CPU_P4_SERVER) 
+                    || (ProcessorInfo.iCPUName == PMConstants.CPU_MOBILE_P4) || (ProcessorInfo.iCPUName == PMConstants.CPU_MOBILE_P4_IST)
+                    || (ProcessorInfo.iCPUName == PMConstants.CPU_P4_CELERON) || (ProcessorInfo.iCPUName == PMConstants.CPU_MOBILE_P4_CELERON))
                 {
                     // A multiplier above one is shown as "N x size", for example "2 x 32 KB". A
                     // multiplier of one or less shows only the size.
@@ -166,10 +166,10 @@ namespace ProcID.Utils
                     sMessage = sMessage + "L2 Cache: " + sCores + Environment.NewLine;
                 }
 
-                // For iCPUName 49, any L3 value except -3 is printed, including -2, -1 and 0.
+                // For CPU_P4_SERVER, any L3 value except -3 is printed, including -2, -1 and 0.
                 // Every other processor skips the values -3 to 0, so the report has no L3 line for
                 // them.
-                if ((ProcessorInfo.iL3Cache != -3) && ProcessorInfo.iCPUName == 49)
+                if ((ProcessorInfo.iL3Cache != -3) && ProcessorInfo.iCPUName == PMConstants.CPU_P4_SERVER)
                 {
                     sCores = Utilities.GetCacheMsg(ProcessorInfo.iL3Cache, ProcessorInfo.iL3CacheUnit);	                            
                     if (ProcessorInfo.iL3Multiplier > 1)
@@ -202,9 +202,9 @@ namespace ProcID.Utils
                 sMessage = sMessage + "Packaging: " + ProcessorInfo.strPackageName + Environment.NewLine;
 
                 // The PCG line appears only for these two names with family 0xF and model 3 or 4.
-                if ((ProcessorInfo.iCPUName == 48) || (ProcessorInfo.iCPUName == 59))
+                if ((ProcessorInfo.iCPUName == PMConstants.CPU_P4_DESKTOP) || (ProcessorInfo.iCPUName == PMConstants.CPU_PENTIUM_D))
                 {                   
-                    if (ProcessorInfo.iFamily == 0xF)
+                    if (ProcessorInfo.iFamily == PMConstants.CPU_FAMILY_WILLAMETTE)
                     {
                         if ((ProcessorInfo.iModel == 3) || (ProcessorInfo.iModel == 4))
                         {
@@ -256,9 +256,9 @@ namespace ProcID.Utils
 
                     Boolean bCheckSpeed = false;
                     // Expected speeds are shown only for production parts that carry expected
-                    // values, and never for iCPUName 0 or 4.
-                    if ((ProcessorInfo.iCPUName != 4) &&
-                        (ProcessorInfo.iCPUName != 0) &&
+                    // values, and never for CPU_UNKNOWN or CPU_FUTURE.
+                    if ((ProcessorInfo.iCPUName != PMConstants.CPU_FUTURE) &&
+                        (ProcessorInfo.iCPUName != PMConstants.CPU_UNKNOWN) &&
                         (ProcessorInfo.iIsProduction == 1) &&
                         (ProcessorInfo.iHasExpectedSpeeds == 1))
                     {

@@ -639,11 +639,11 @@ namespace ProcID.Utils
                     #region  Unit1 - MByte or KByte
                     // Values are in kilobytes when the unit code is 1, so 1024 or more is shown in
                     // megabytes. Unit code 3 keeps the K prefix whatever the size.
-                    if (iCacheUnit == 1 && iCacheValue >= 1024)
+                    if (iCacheUnit == PMConstants.CACHE_UNIT_K && iCacheValue >= 1024)
                     {
                         szUnit1 = Properties.strings.LABEL_METRIC_M;
                     }
-                    else if (iCacheUnit == 1 || iCacheUnit == 3)//workaround to cover iCacheUnit== 3
+                    else if (iCacheUnit == PMConstants.CACHE_UNIT_K || iCacheUnit == PMConstants.CACHE_UNIT_KUOP)//workaround to cover CACHE_UNIT_KUOP
                     {
                         szUnit1 = Properties.strings.LABEL_METRIC_K;
                     }
@@ -651,7 +651,7 @@ namespace ProcID.Utils
 
                     #region Unit2 - Byte of uop
                     // KB,MB
-                    if (iCacheUnit == 3)
+                    if (iCacheUnit == PMConstants.CACHE_UNIT_KUOP)
                     {
                         szUnit2 = Properties.strings.LABEL_METRIC_UOP;
                     }
