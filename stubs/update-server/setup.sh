@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Stand-in for the vendor's update host, part 2: makes a test CA, a server certificate for localhost
+# Stand-in for the vendor's update host, beside serve.py: makes a test CA, a server certificate for localhost
 # and update.procid.example, and a code-signing certificate (all in out/), trusts the CA in Mono's
 # machine stores, builds the stand-in installer at the given version, signs it with osslsigncode
 # and writes the served folder out/www: ProcIDSetup.exe (signed), manifest.xml (also at

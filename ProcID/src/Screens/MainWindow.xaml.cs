@@ -57,10 +57,10 @@ namespace ProcID.Screens
             ShowAutoUpdateState();
             Badge.Source = Utilities.Bitmap2BitmapImage(null);
 
-            link.RequestNavigate += (aSender, aE) => {
+            link.RequestNavigate += (sender, args) => {
                 // The hyperlink target is opened with the shell's default handler instead of
                 // navigating inside the window.
-                Process.Start(aE.Uri.ToString());
+                Process.Start(args.Uri.ToString());
             };
 
             // The window starts with the frequency section open. This is why _freqPageVisited can

@@ -619,7 +619,7 @@ namespace ProcID.Utils
             string szUnit2 = string.Empty;
             string szUnit = string.Empty;
             string sziCacheValue = string.Empty;
-            int interger = 0;
+            int integer = 0;
             int decimals = 0;
             try
             {
@@ -702,9 +702,9 @@ namespace ProcID.Utils
                             // The decimal is the remainder divided by 100, not a true fraction,
                             // for example 1536 gives 1 plus 512/100 = 5, shown as "1.5", and 39424
                             // gives 38 plus 512/100 = 5, shown as "38.5".
-                            interger = iCacheValue / 1024;
+                            integer = iCacheValue / 1024;
                             decimals = (iCacheValue % 1024) / 100;
-                            sziCacheValue = interger.ToString() + Properties.strings.LABEL_DOT + decimals.ToString() + Properties.strings.LABEL_SPACE + szUnit;
+                            sziCacheValue = integer.ToString() + Properties.strings.LABEL_DOT + decimals.ToString() + Properties.strings.LABEL_SPACE + szUnit;
                             break;
                         default:
                             if (iCacheValue < 1024)
@@ -719,13 +719,13 @@ namespace ProcID.Utils
                             }
                             else
                             {
-                                interger = iCacheValue / 1024;
+                                integer = iCacheValue / 1024;
                                 // The same approximation applies here, for example 2560 gives 2
                                 // plus 512/100 = 5, shown as "2.5", and a remainder under 100
                                 // shows ".0".
                                 decimals = (iCacheValue % 1024) / 100;
                                 szUnit = Properties.strings.LABEL_METRIC_M + Properties.strings.LABEL_METRIC_BYTE;
-                                sziCacheValue = interger.ToString() + Properties.strings.LABEL_DOT + decimals.ToString() + Properties.strings.LABEL_SPACE + szUnit;
+                                sziCacheValue = integer.ToString() + Properties.strings.LABEL_DOT + decimals.ToString() + Properties.strings.LABEL_SPACE + szUnit;
                                 break;
                             }
                             break;
